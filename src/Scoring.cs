@@ -117,9 +117,8 @@ public class Scoring : MonoBehaviour {
 				Bat.ballPlayed = false;
 
 				// When no crease was crossed, a ball only counts as a dot ball if it bounced
-				// exactly once and its vertical speed is under 12. Otherwise nothing is added
-				// here.
-				if (groundS.bounced == 1 && ballScript.verSpeed < 12.0f) {
+				// and its vertical speed is under 12. Otherwise nothing is added here.
+				if (groundS.bounced && ballScript.verSpeed < 12.0f) {
 					Bat.ballPlayed = false;
 					updateScoreNow (0, 0);
 					Bat.ballPlayed = false;
