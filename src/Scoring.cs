@@ -156,8 +156,8 @@ public class Scoring : MonoBehaviour {
 			}
 			// Overs are stored as a float that grows by 0.1 per ball, so the sixth ball of an over
 			// gives x.6. This range check rounds it up to the next whole over, for example 0.5 +
-			// 0.1 = 0.6 becomes 1.0. The 0.51 lower bound leaves room for float drift. Only the
-			// first 17 overs are covered.
+			// 0.1 = 0.6 becomes 1.0. The 0.51 lower bound leaves room for float drift. The range
+			// covers all 20 overs.
 			if ((ballScript.overs < 1.0f && ballScript.overs > .51f)
 			    || (ballScript.overs < 2.0f && ballScript.overs > 1.51f)
 			    || (ballScript.overs < 3.0f && ballScript.overs > 2.51f)
@@ -174,7 +174,10 @@ public class Scoring : MonoBehaviour {
 			    || (ballScript.overs < 14.0f && ballScript.overs > 13.51f)
 			    || (ballScript.overs < 15.0f && ballScript.overs > 14.51f)
 			    || (ballScript.overs < 16.0f && ballScript.overs > 15.51f)
-			    || (ballScript.overs < 17.0f && ballScript.overs > 16.51f)) {
+			    || (ballScript.overs < 17.0f && ballScript.overs > 16.51f)
+			    || (ballScript.overs < 18.0f && ballScript.overs > 17.51f)
+			    || (ballScript.overs < 19.0f && ballScript.overs > 18.51f)
+			    || (ballScript.overs < 20.0f && ballScript.overs > 19.51f)) {
 				ballScript.overs = Mathf.Ceil (ballScript.overs);
 			}
 

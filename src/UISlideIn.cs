@@ -18,6 +18,7 @@ public class UISlideIn : MonoBehaviour {
 	void Start ()
 	{
 		animator = GetComponent<Animator>();
+		PlayGamesPlatform.Activate ();
 		StartApp.StartAppWrapper.loadAd ();
 	}
 	

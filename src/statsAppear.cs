@@ -23,10 +23,9 @@ public class statsAppear : MonoBehaviour {
 		int highScore = PlayerPrefs.GetInt ("highscore");
 		int totalScore = PlayerPrefs.GetInt ("totalScore");
 		int totalBalls = PlayerPrefs.GetInt ("totalBalls");
-		// The integer division happens before CeilToInt, so there is no fraction left to round up.
-		// For example, 50 runs off 30 balls gives 5000/30 = 166. With no balls faced the rate
-		// shows 0.
-		float strikeRate = totalBalls != 0 ? Mathf.CeilToInt(totalScore*100/totalBalls) : 0; 
+		// Runs per 100 balls, rounded up: 50 runs off 30 balls gives 166.7, shown as 167. With no
+		// balls faced the rate shows 0.
+		float strikeRate = totalBalls != 0 ? Mathf.CeilToInt(totalScore*100f/totalBalls) : 0; 
 		// Runs per wicket, truncated. It shows 0 before the first wicket falls.
 		int average = totalWickets != 0 ? totalScore/totalWickets : 0;
 		stats.text = "Total Sixes: " + totalSixes + "\nTotal Fours: " + totalFours +"\nTotal Wickets fallen: " + totalWickets + "\nTotal Runs Scored: " + totalScore + "\nTotal Balls Faced: " + totalBalls + "\nHighscore:" + highScore +  "\nStrike Rate: " + strikeRate + "\nAverage: " + average;
