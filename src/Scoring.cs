@@ -20,12 +20,15 @@ public class Scoring : MonoBehaviour {
 	public OverUpScript overup;
 
 	public int maxOvers, maxWickets;
-	private int highscore = PlayerPrefs.GetInt ("highscore");
-	private int totalScore = PlayerPrefs.GetInt ("totalScore");
-	private int totalBalls = PlayerPrefs.GetInt ("totalBalls");
+	private int highscore;
+	private int totalScore;
+	private int totalBalls;
 	public bool firstTime;
 
 	void Start () {
+		highscore = PlayerPrefs.GetInt ("highscore");
+		totalScore = PlayerPrefs.GetInt ("totalScore");
+		totalBalls = PlayerPrefs.GetInt ("totalBalls");
 		// The crease and boundary flags are cleared at start so that flags left over from earlier
 		// play are not scored.
 		forThree.threeCrossed = false;

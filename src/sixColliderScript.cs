@@ -15,13 +15,15 @@ public class sixColliderScript : MonoBehaviour {
 	public Transform target;
 	public Bat batTransform;
 	public Scoring scoring;
-	int totalSixes = PlayerPrefs.GetInt ("totalSixes");
-	int totalFours = PlayerPrefs.GetInt ("totalFours");
-	int totalScore = PlayerPrefs.GetInt ("totalScore");
+	int totalSixes;
+	int totalFours;
+	int totalScore;
 	// Use this for initialization
 	void Start () 
 	{
-	
+		totalSixes = PlayerPrefs.GetInt ("totalSixes");
+		totalFours = PlayerPrefs.GetInt ("totalFours");
+		totalScore = PlayerPrefs.GetInt ("totalScore");
 	}
 	
 	// Update is called once per frame

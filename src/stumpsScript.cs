@@ -34,10 +34,11 @@ public class stumpsScript : MonoBehaviour
 	public AudioClip wicketsSound;
 	public bool playedOnce;
 	public bool stumpsShattered;
-	int totalWickets = PlayerPrefs.GetInt ("totalWickets");
+	int totalWickets;
 	// Use this for initialization
 	void Start ()
 	{
+		totalWickets = PlayerPrefs.GetInt ("totalWickets");
 		playedOnce = false;
 		stumpsShattered = false;
 	}
