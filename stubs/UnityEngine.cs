@@ -126,11 +126,19 @@ namespace UnityEngine
 
 		public Rigidbody rigidbody => GetComponent<Rigidbody> ();
 
+		// True while a component is constructed: the engine refuses PlayerPrefs in a constructor or field initializer.
+		internal static bool constructing;
+
 		public T AddComponent<T> () where T : Component, new ()
 		{
-			T component = new T { name = name, gameObject = this };
-			components.Add (component);
-			return component;
+			constructing = true;
+			try {
+				T component = new T { name = name, gameObject = this };
+				components.Add (component);
+				return component;
+			} finally {
+				constructing = false;
+			}
 		}
 
 		public T GetComponent<T> () where T : Component => components.OfType<T> ().FirstOrDefault ();
@@ -274,7 +282,9 @@ namespace UnityEngine
 			? File.ReadAllLines (file).Select (line => line.Split ('=')).ToDictionary (pair => pair[0], pair => int.Parse (pair[1]))
 			: new Dictionary<string, int> ();
 
-		public static int GetInt (string key) => Values.TryGetValue (key, out int value) ? value : 0;
+		public static int GetInt (string key) => GameObject.constructing
+			? throw new InvalidOperationException ("GetInt can't be called from a script's constructor or field initializer; call it in Start")
+			: Values.TryGetValue (key, out int value) ? value : 0;
 		public static void SetInt (string key, int value) => Values[key] = value;
 		public static bool HasKey (string key) => Values.ContainsKey (key);
 		public static void Save () => File.WriteAllLines (file, Values.Select (pair => pair.Key + "=" + pair.Value));

@@ -122,6 +122,7 @@ public class GameTests : IDisposable
 	{
 		PlayerPrefs.SetInt ("highscore", 5);
 		CricketScene.Start (20, 10);
+		Assert.Contains ("Highscore       5", Scoreboard);
 		Play ("ball bat", "ball boundary");
 		Assert.Equal (6, PlayerPrefs.GetInt ("highscore"));
 		Assert.Contains ("Highscore       6", Scoreboard);
@@ -153,11 +154,13 @@ public class GameTests : IDisposable
 	[Fact]
 	public void RestartLoadsAFreshInningsAndKeepsTheLifetimePrefs ()
 	{
+		PlayerPrefs.SetInt ("totalWickets", 3);
 		CricketScene.Start (20, 10);
 		Play ("ball bat", "ball boundary", "press RestartButton");
 		Assert.Contains ("loads scene 0", output.ToString ());
 		Assert.StartsWith ("Score           0/0", Scoreboard);
 		Assert.Equal (1, PlayerPrefs.GetInt ("totalSixes"));
+		Assert.Equal (3, PlayerPrefs.GetInt ("totalWickets"));
 	}
 
 	[Fact]
