@@ -6,7 +6,7 @@ public class stumpsScript : MonoBehaviour
 {
 	float hitTime;
 	bool wicketsHit;	
-	float timeElaspsed;
+	float timeElapsed;
 	bool stillTrue;
 	public bool dueToStumps;
 	public bool pleaseDoIt;
@@ -49,23 +49,23 @@ public class stumpsScript : MonoBehaviour
 		// This local copy is written back to the field below, so OnDestroy saves the latest count.
 		int totalWickets = PlayerPrefs.GetInt("totalWickets");
 
-		timeElaspsed = Time.time - hitTime;
+		timeElapsed = Time.time - hitTime;
 		// Time.time is scaled, and a hit sets the scale to 0.3. The 0.9 s camera turn therefore
 		// comes about 3 real seconds after the hit, and the 1.5 s reset about 5 real seconds after
 		// it.
-		if (timeElaspsed > 0.9f && pleaseDoIt)
+		if (timeElapsed > 0.9f && pleaseDoIt)
 		{
 			target.LookAt (new Vector3(14,100,314));
 			ballScript.dueTostumps = true;
 			ballScript.positionBat ();
-			if (timeElaspsed > 1.5f)
+			if (timeElapsed > 1.5f)
 			{
 					// Every "stump" object is destroyed and replaced with a fresh prefab loaded
 					// from Resources, which restores the broken set.
 					GameObject[] myGameObjects=GameObject.FindGameObjectsWithTag("stump");
-				foreach(GameObject anEnemy in myGameObjects)
+				foreach(GameObject stump in myGameObjects)
 					{
-						Destroy(anEnemy);
+						Destroy(stump);
 					}
 					GameObject stumpsOBJ = Instantiate(Resources.Load("stump")) as GameObject;
 					ballScript.dueTostumps = false;
