@@ -64,7 +64,7 @@ public class Scoring : MonoBehaviour {
 			ballScript.positionBat();
 		}
 		if (ballScript.horzSpeed < 13.0f && Bat.ballPlayed && ballScript.checkForRuns && !ballScript.thatsOut && !forSix.fourScored) {
-			ballScript.rb.velocity = new Vector3 (0, 0, 0);
+			ballScript.rb.velocity = Vector3.zero;
 
 			// The crease flags build up as the batsmen run, so three runs needs all three flags.
 			// Each branch excludes the higher counts and any boundary.
@@ -253,17 +253,16 @@ public class Scoring : MonoBehaviour {
 	private void SetHighscore(int myhighscore)
 	{
 		string key = "highscore";
-		int newValue = myhighscore;
 
 		if(PlayerPrefs.HasKey(key))
 		{
-			if(PlayerPrefs.GetInt(key) <= newValue) //this means that the value we are trying to set IS better than the highscore, so it can be set and saved
+			if(PlayerPrefs.GetInt(key) <= myhighscore) //this means that the value we are trying to set IS better than the highscore, so it can be set and saved
 			{
-				PlayerPrefs.SetInt(key, newValue); //this will override the previous highscore since it already exists
+				PlayerPrefs.SetInt(key, myhighscore); //this will override the previous highscore since it already exists
 			}
 			else
 			{
-				PlayerPrefs.SetInt(key, newValue); //this will override the previous highscore since it already exists
+				PlayerPrefs.SetInt(key, myhighscore); //this will override the previous highscore since it already exists
 			}
 		}
 

@@ -46,8 +46,7 @@ public class sixColliderScript : MonoBehaviour {
 				sixScored = true;
 				scoring.updateScoreNow (6,0);
 				totalSixes++;
-				Color thisCol = new Color(0,1,0,1);
-				ScoreFlash.Push ("Six!", thisCol);
+				ScoreFlash.Push ("Six!", Color.green);
 				totalScore = totalScore + 6;
 				// These lines stop camera follow, run counting and the catch check, so nothing
 				// else scores on this ball.
@@ -75,8 +74,7 @@ public class sixColliderScript : MonoBehaviour {
 				scoring.updateScoreNow (4,0);
 				totalFours++;
 				totalScore = totalScore + 4;
-				Color thisCol = new Color(0,1,0,1);
-				ScoreFlash.Push ("Four!", thisCol);
+				ScoreFlash.Push ("Four!", Color.green);
 				ballScript.followBall = false;
 				ballScript.boundScript.playCheers ();
 				target.LookAt (new Vector3(14,100,314));

@@ -67,7 +67,7 @@ public class stumpsScript : MonoBehaviour
 					{
 						Destroy(stump);
 					}
-					GameObject stumpsOBJ = Instantiate(Resources.Load("stump")) as GameObject;
+					Instantiate(Resources.Load("stump"));
 					ballScript.dueTostumps = false;
 					Time.timeScale = 2.0f;
 					scoring.updateScoreNow (0, 1);
@@ -91,8 +91,7 @@ public class stumpsScript : MonoBehaviour
 			playedOnce = false;
 			stumpsShattered = true;
 			wicketsHit = true;
-			Color thisCol = new Color(1,0,0, 1);
-			ScoreFlash.Push ("Bowled!", thisCol);
+			ScoreFlash.Push ("Bowled!", Color.red);
 			AudioSource.PlayClipAtPoint(wicketsSound, transform.position);
 			// Slow motion for the dismissal. The reset below sets the scale back to 2.0.
 			Time.timeScale = 0.3f;

@@ -188,6 +188,8 @@ namespace UnityEngine
 			this.z = z;
 		}
 
+		public static Vector3 zero => new Vector3 (0, 0, 0);
+
 		public float magnitude => (float) Math.Sqrt (x * x + y * y + z * z);
 		public Vector3 normalized => this * (1 / magnitude);
 
@@ -208,6 +210,9 @@ namespace UnityEngine
 			this.b = b;
 			this.a = a;
 		}
+
+		public static Color red => new Color (1, 0, 0, 1);
+		public static Color green => new Color (0, 1, 0, 1);
 
 		public override string ToString () => "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")";
 	}
