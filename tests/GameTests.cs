@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Each job in ../shared/jobs.md, played through the start's scene and input lines. The engine stand-in's
+// Each thing the game does, played through the start's scene and input lines. The engine stand-in's
 // state is static, so the tests run one at a time (one class), each from a fresh scene and empty prefs.
 public class GameTests : IDisposable
 {
@@ -219,7 +219,7 @@ public class GameTests : IDisposable
 		Assert.Contains ("crowd loops crowd", output.ToString ());
 	}
 
-	// The rules the jobs rest on.
+	// The rules those rest on.
 
 	[Fact]
 	public void ALandingFifteenHundredOrMoreFromTheBatLeavesABoundaryASix ()
